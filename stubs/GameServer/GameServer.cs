@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text.Json;
 using System.Threading;
@@ -23,6 +24,9 @@ public class GameServer
         public int tiptimes = 3;
         public int wintimes;
         public int passtimes;
+        public bool isadult;
+        public bool iscertification;
+        public string device;
     }
 
     private readonly HttpListener listener = new HttpListener();
@@ -118,8 +122,30 @@ public class GameServer
             case "GET /user/adv":
                 player.tiptimes++;
                 return Ok(new { player.tiptimes });
+            case "GET /rank/1":
+            case "GET /rank/2":
+                return Ok(Rank(route.EndsWith("1") ? p => p.passtimes : p => p.wintimes, player, query));
+            case "GET /fcm":
+                return Ok(new { player.isadult });
+            case "POST /fcm/change":
+                player.isadult = bool.Parse(form["isadult"]);
+                player.iscertification = bool.Parse(form["iscertification"]);
+                player.device = form["device"];
+                return Ok(null);
         }
         return (404, "没有这个接口：" + route, null);
+    }
+
+    /// <summary>
+    /// 排行榜：按 score 从高到低，取第 currentPage 页的 pageSize 人，并给出 player 的名次
+    /// </summary>
+    private object Rank(Func<Player, int> score, Player player, NameValueCollection query)
+    {
+        List<Player> ranked = players.Values.OrderByDescending(score).ToList();
+        int pageSize = int.Parse(query["pageSize"]);
+        var mlist = ranked.Skip((int.Parse(query["currentPage"]) - 1) * pageSize).Take(pageSize)
+            .Select(p => new { username = p.nickname, p.passtimes, p.wintimes, headimg = "" }).ToList();
+        return new { currentSize = mlist.Count, mlist, rank = ranked.IndexOf(player) + 1 };
     }
 
     private static (int, string, object) Ok(object data)
