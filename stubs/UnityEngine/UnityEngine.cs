@@ -38,8 +38,7 @@ namespace UnityEngine
 
     public class GameObject : Object
     {
-        private readonly string name;
-        public GameObject(string name) { this.name = name; }
+        public GameObject(string name) { }
 
         /// <summary>
         /// 创建组件，并依次调用它的 Awake 与 Start
