@@ -140,7 +140,7 @@ public class PointGameDataMgr : UnitySingleton<PointGameDataMgr>
 
             //序列化器  
             IFormatter formatter = new BinaryFormatter();
-            Stream stream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read);
+            using Stream stream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read);
 
             //反序列化执行，将文件中保存的数据转为指定类型的对象：
             PointGame24.PointDataList journal = (PointGame24.PointDataList)formatter.Deserialize(stream);
@@ -561,6 +561,10 @@ public class PointGameDataMgr : UnitySingleton<PointGameDataMgr>
                 if ((int)jsonData["code"] != 200)
                 {
                     ErrorAction(jsonData);
+                }
+                else
+                {
+                    eventCallBack?.Invoke(isadult);
                 }
             }
          );

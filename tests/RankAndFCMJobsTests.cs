@@ -47,7 +47,9 @@ public class RankAndFCMJobsTests : IClassFixture<ServerFixture>
     public void SetUserIsAdultIsReadBackByGetUserIsAdult()
     {
         PointGameDataMgr dataMgr = Login("adult-player");
-        dataMgr.SetUserIsAdult("openid-1", true, true, null);
+        bool? called = null;
+        dataMgr.SetUserIsAdult("openid-1", true, true, isAdult => called = isAdult);
+        Assert.True(called);
         dataMgr.GetUserIsAdult(null);
         Assert.True(dataMgr.IsAdult);
     }
