@@ -86,7 +86,7 @@ public class PointGameDataMgr : UnitySingleton<PointGameDataMgr>
         GetPassZJData();
         userToken = UserAccountMgr.Instance.Token;
         GetInitDataFromServer();
-        UnityEngine.Debug.Log("InitToken");
+        Debug.Log("InitToken");
     }
     
     private void Start()
@@ -113,7 +113,7 @@ public class PointGameDataMgr : UnitySingleton<PointGameDataMgr>
         while (!www.isDone) { }
         if (www.error == null)
         {
-            File.WriteAllBytes(Application.persistentDataPath + "/GameData.data", www.bytes);
+            File.WriteAllBytes(Application.persistentDataPath + "/" + file_name, www.bytes);
         }
 
         if (Application.platform == RuntimePlatform.Android)
@@ -128,7 +128,7 @@ public class PointGameDataMgr : UnitySingleton<PointGameDataMgr>
         while (!www2.isDone) { }
         if (www2.error == null)
         {
-            File.WriteAllBytes(Application.persistentDataPath + "/OnLineData.data", www2.bytes);
+            File.WriteAllBytes(Application.persistentDataPath + "/" + file_online_name, www2.bytes);
         }
     }
 
@@ -143,9 +143,9 @@ public class PointGameDataMgr : UnitySingleton<PointGameDataMgr>
             using Stream stream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read);
 
             //反序列化执行，将文件中保存的数据转为指定类型的对象：
-            PointGame24.PointDataList journal = (PointGame24.PointDataList)formatter.Deserialize(stream);
+            PointGame24.PointDataList dataList = (PointGame24.PointDataList)formatter.Deserialize(stream);
             stream.Close();
-            return journal;
+            return dataList;
         }
         catch (Exception e)
         {
