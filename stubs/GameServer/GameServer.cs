@@ -1,4 +1,4 @@
-// 游戏服务器的简单替身（不是真正的游戏服务器）：在本机回环地址上按 DESIGN 的协议应答，
+// 游戏服务器的简单替身（不是真正的游戏服务器）：在本机回环地址上按 WebURL 中的接口应答，
 // 玩家按 bearer token 保存在内存中，新 token 即新玩家。
 // 用法：dotnet run --project stubs/GameServer -- [http://localhost:5080/]
 using System;

@@ -1,7 +1,7 @@
 using Xunit;
 using static ServerFixture;
 
-public class RankAndFCMJobsTests : IClassFixture<ServerFixture>
+public class RankAndFCMTests : IClassFixture<ServerFixture>
 {
     [Fact]
     public void UpdatePassPHBRankRanksByPassesAndGivesTheCallersPlace()

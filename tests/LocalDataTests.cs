@@ -5,7 +5,7 @@ using Xunit;
 // 数据管理器是全局单例，测试依次运行
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class LocalJobsTests
+public class LocalDataTests
 {
     private readonly PointGameDataMgr dataMgr = UnitySingleton<PointGameDataMgr>.Instance;
 

@@ -1,7 +1,7 @@
 using Xunit;
 using static ServerFixture;
 
-public class AccountJobsTests : IClassFixture<ServerFixture>
+public class AccountTests : IClassFixture<ServerFixture>
 {
     [Fact]
     public void LoginLoadsTheAccountAndUploadsADifferentPassCount()
